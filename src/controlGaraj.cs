@@ -107,11 +107,11 @@ public partial class controlGaraj : MonoBehaviour {
 		HandleGroups("Back",true);
 	}
 	public void OnNextScene () {
-	if(!PlayerPrefs.HasKey("bike")){
+	if(!PlayerPrefs.HasKey("car")){
 		HandleGroups( "PopupPanel", true );
 		GameObject.Find("PopupMessage").GetComponent<Text>().text = "Please purchase a car!";}
 		else 
-		if(PlayerPrefs.HasKey("bike"))
+		if(PlayerPrefs.HasKey("car"))
 		Application.LoadLevel("game1");
 	}
 	public void OnPrevious() {ChangeBike("previous");}

@@ -61,4 +61,14 @@ public class GarageTests : GameTest {
 		Assert.False(Image("AccountData").enabled || Text("CurrentCash").enabled);
 	}
 
+	[Fact]
+	public void RaceStartsOnlyAfterAPurchase() {
+		Garage();
+		Do("click controlGaraj OnNextScene");
+		Assert.Equal("Please purchase a car!", Text("PopupMessage").text);
+		Assert.Equal("garage", Application.loadedLevelName);
+		Do("click controlGaraj OnNext", "click controlGaraj OnBuy", "click controlGaraj OnNextScene");
+		Assert.Equal("game1", Application.loadedLevelName);
+		Assert.Equal(-0.3f, Find("Van").transform.localPosition.z);
+	}
 }
