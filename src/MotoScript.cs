@@ -50,6 +50,13 @@ public class MotoScript : MonoBehaviour {
 				if (timeOver <= 0)
 					Application.LoadLevel("gameOver");
 			}
+			// A star or sphere pickup keeps the rider immune while its time is left.
+			starTimeValue = Mathf.Max(0,starTimeValue - Time.deltaTime);
+			starActive = starTimeValue > 0;
+			((Text)starTime.GetComponent(typeof(Text))).text = "" + Mathf.Floor(starTimeValue);
+			sphereTimeValue = Mathf.Max(0,sphereTimeValue - Time.deltaTime);
+			sphereActive = sphereTimeValue > 0;
+			((Text)sphereTime.GetComponent(typeof(Text))).text = "" + Mathf.Floor(sphereTimeValue);
 			// Health is shown as a whole number and never below 0.
 			health = Mathf.Max(0,Mathf.RoundToInt(health));
 			((Text)healthValue.GetComponent(typeof(Text))).text = "" + health;

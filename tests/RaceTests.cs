@@ -102,4 +102,23 @@ public class RaceTests : GameTest {
 		Assert.Equal(100, Find("road1").transform.position.z);
 		Assert.Equal(new Vector3(1, 1, 0), Find("StarCollect").transform.localEulerAngles);
 	}
+
+	[Fact]
+	public void StarAndSphereMakeTheRiderImmuneForFiveSeconds() {
+		Race();
+		MotoScript rider = Script<MotoScript>("bike");
+		Renderer gtr = Find("GTR").GetComponent<Renderer>();
+		foreach (string power in new[] { "Star", "Sphere" }) {
+			float health = rider.health;
+			Do("hit bike " + power + "Collect", "frames 1", "hit bike GTR", "frames 1");
+			Assert.Equal(health, rider.health);
+			Assert.True(gtr.enabled);
+			Assert.Equal("4", Text(power + "TimeValue").text);
+			Do("frames 150", "hit bike GTR", "frames 1");
+			Assert.True(rider.health < health);
+			Assert.False(gtr.enabled);
+			Assert.Equal("0", Text(power + "TimeValue").text);
+			Do("frames 70");
+		}
+	}
 }

@@ -33,6 +33,7 @@ namespace UnityEngine {
 		public static int RoundToInt(float f) => (int)MathF.Round(f);
 		public static int CeilToInt(float f) => (int)MathF.Ceiling(f);
 		public static int Max(int a, int b) => Math.Max(a, b);
+		public static float Max(float a, float b) => Math.Max(a, b);
 		public static int Min(int a, int b) => Math.Min(a, b);
 	}
 
