@@ -51,7 +51,10 @@ public static class Play {
 				Input.acceleration.x = float.Parse(word[1], CultureInfo.InvariantCulture);
 				break;
 			case "hit":
-				Hit(GameObject.Find(word[1]), GameObject.Find(word[2]));
+				if (GameObject.Find(word[1]) == null || GameObject.Find(word[2]) == null)
+					Console.WriteLine("no " + word[1] + " or " + word[2] + " here");
+				else
+					Hit(GameObject.Find(word[1]), GameObject.Find(word[2]));
 				break;
 			case "show":
 				Show(word.Skip(1).ToArray());
