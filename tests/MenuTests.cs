@@ -45,7 +45,11 @@ public class MenuTests : GameTest {
 		Assert.Null(Find("locker1"));
 		Assert.NotNull(Find("locker2"));
 		PlayerPrefs.SetInt("levels", 9);
-		Do("click Buttons OnNext", "click controlLevels OnLevel 3");
+		PlayerPrefs.Save();
+		Start("click Buttons OnNext");
+		Assert.Null(Find("locker6"));
+		Assert.DoesNotContain("controlLevels.Start", output.ToString());
+		Do("click controlLevels OnLevel 3");
 		Assert.Equal(3, PlayerPrefs.GetInt("currentLevel"));
 		Assert.Equal("game3", Application.loadedLevelName);
 	}
