@@ -51,10 +51,11 @@ public static class Play {
 				Input.acceleration.x = float.Parse(word[1], CultureInfo.InvariantCulture);
 				break;
 			case "hit":
-				if (GameObject.Find(word[1]) == null || GameObject.Find(word[2]) == null)
+				GameObject a = GameObject.Find(word[1]), b = GameObject.Find(word[2]);
+				if (a == null || b == null)
 					Console.WriteLine("no " + word[1] + " or " + word[2] + " here");
 				else
-					Hit(GameObject.Find(word[1]), GameObject.Find(word[2]));
+					Hit(a, b);
 				break;
 			case "show":
 				Show(word.Skip(1).ToArray());
