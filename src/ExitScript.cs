@@ -12,21 +12,21 @@ public partial class ExitScript : MonoBehaviour {
 	}
 
 	public virtual void OnExit(){
-		ToggleMood("ExitPanel",true);
-		ToggleMood("ContinueExit",true);
-		ToggleMood("MoreGamesExit",true);
-		ToggleMood("QuitExit",true);
-		ToggleMood("newGameExit",true);
+		HandleGroups("ExitPanel",true);
+		HandleGroups("ContinueExit",true);
+		HandleGroups("MoreGamesExit",true);
+		HandleGroups("QuitExit",true);
+		HandleGroups("newGameExit",true);
 		// Pausing with timeScale 0 also stops the Update logic gated on timeScale 1.
 		Time.timeScale = 0;
 	}
 
 	public virtual void OnContinue(){
-		ToggleMood("ExitPanel",false);
-		ToggleMood("ContinueExit",false);
-		ToggleMood("MoreGamesExit",false);
-		ToggleMood("QuitExit",false);
-		ToggleMood("newGameExit",false);
+		HandleGroups("ExitPanel",false);
+		HandleGroups("ContinueExit",false);
+		HandleGroups("MoreGamesExit",false);
+		HandleGroups("QuitExit",false);
+		HandleGroups("newGameExit",false);
 		// Must be exactly 1, since other scripts compare timeScale to 1.
 		Time.timeScale = 1;
 	}
