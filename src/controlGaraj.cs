@@ -37,7 +37,7 @@ public partial class controlGaraj : MonoBehaviour {
 		indicator2 = GameObject.Find("Indicator2");
 		indicator3 = GameObject.Find("Indicator3");
 		currentShownBike = 0;
-		ChangeBike2();
+		ShowBike();
 		bikeName.GetComponent<Text>().text = bikeNames[currentShownBike];
 		bikePrice.GetComponent<Text>().text = "Price: $" + bikesPrices[currentShownBike];
 		HandleGroups("LevelsPanel",false);
@@ -132,10 +132,10 @@ public partial class controlGaraj : MonoBehaviour {
 					currentShownBike--;
 				else currentShownBike = bikes.Length - 1;
 			}
-			ChangeBike2();
+			ShowBike();
 	}
 	
-	public void ChangeBike2() {
+	public void ShowBike() {
 		bikeImage.GetComponent<Image>().sprite = bikes[currentShownBike];
 		bikeName.GetComponent<Text>().text = bikeNames[currentShownBike];
 		bikePrice.GetComponent<Text>().text = "Price: $" + bikesPrices[currentShownBike];}
