@@ -10,8 +10,8 @@ public class Buttons : MonoBehaviour {
 	}
 
 	public virtual void OnPlay(){
-		((Image)GameObject.Find("LoadingPanel").GetComponent(typeof(Image))).enabled = true;
-		((Text)GameObject.Find("Loading...").GetComponent(typeof(Text))).enabled = true;
+		GameObject.Find("LoadingPanel").GetComponent<Image>().enabled = true;
+		GameObject.Find("Loading...").GetComponent<Text>().enabled = true;
 		GetComponent<AudioSource>().PlayOneShot(clickSound);
 		Application.LoadLevel("garage");
 	}

@@ -70,7 +70,7 @@ public class ControlGame : MonoBehaviour {
 	public virtual void Update(){
 		// Everything below runs only while unpaused; the exit dialog sets timeScale to 0.
 		if (Time.timeScale == 1){
-			((Text)speedValue.GetComponent(typeof(Text))).text = (Mathf.RoundToInt(viteza * 59 + 5 * cv)) + " km/h";
+			speedValue.GetComponent<Text>().text = (Mathf.RoundToInt(viteza * 59 + 5 * cv)) + " km/h";
 			Quaternion bikeRotation = bike.transform.rotation;
 			bikeRotation.x = 0;
 			bike.transform.rotation = bikeRotation;
@@ -107,22 +107,22 @@ public class ControlGame : MonoBehaviour {
 			// Keeps the bike between the road edges in local x, after the steering shift.
 			bikeLocalPosition.x = Mathf.Clamp(bike.transform.localPosition.x,-300,170);
 			bike.transform.localPosition = bikeLocalPosition;
-			Color accColor = ((Image)acc.GetComponent(typeof(Image))).color;
+			Color accColor = acc.GetComponent<Image>().color;
 			// Example: viteza 0.25 gives 200/255, about 0.78; faster riding fades the buttons.
 			accColor.a = (50 / viteza) / 255;
-			((Image)acc.GetComponent(typeof(Image))).color = accColor;
-			Color brkColor = ((Image)brk.GetComponent(typeof(Image))).color;
+			acc.GetComponent<Image>().color = accColor;
+			Color brkColor = brk.GetComponent<Image>().color;
 			brkColor.a = (50 / viteza) / 255;
-			((Image)brk.GetComponent(typeof(Image))).color = brkColor;
+			brk.GetComponent<Image>().color = brkColor;
 			// Once the game is lost the engine sound is silenced for the rest of the run.
-			if (((MotoScript)bike.GetComponent(typeof(MotoScript))).decreaseTimeOver)
+			if (bike.GetComponent<MotoScript>().decreaseTimeOver)
 				GetComponent<AudioSource>().pitch = 0.0f;
 			else
 				GetComponent<AudioSource>().pitch = viteza / 1.5f;
 		} else
 			GetComponent<AudioSource>().pitch = 0;
 		if (accelerometru != null)
-			((Text)accelerometru.GetComponent(typeof(Text))).text = "" + curba;
+			accelerometru.GetComponent<Text>().text = "" + curba;
 	}
 
 	public virtual void OnBrk(){

@@ -53,13 +53,13 @@ public class MotoScript : MonoBehaviour {
 			// A star or sphere pickup keeps the rider immune while its time is left.
 			starTimeValue = Mathf.Max(0,starTimeValue - Time.deltaTime);
 			starActive = starTimeValue > 0;
-			((Text)starTime.GetComponent(typeof(Text))).text = "" + Mathf.Floor(starTimeValue);
+			starTime.GetComponent<Text>().text = "" + Mathf.Floor(starTimeValue);
 			sphereTimeValue = Mathf.Max(0,sphereTimeValue - Time.deltaTime);
 			sphereActive = sphereTimeValue > 0;
-			((Text)sphereTime.GetComponent(typeof(Text))).text = "" + Mathf.Floor(sphereTimeValue);
+			sphereTime.GetComponent<Text>().text = "" + Mathf.Floor(sphereTimeValue);
 			// Health is shown as a whole number and never below 0.
 			health = Mathf.Max(0,Mathf.RoundToInt(health));
-			((Text)healthValue.GetComponent(typeof(Text))).text = "" + health;
+			healthValue.GetComponent<Text>().text = "" + health;
 			if (health <= 0){
 				decreaseTimeOver = true;
 				Vector3 bikePosition = GameObject.Find("bike").transform.position;
@@ -67,9 +67,9 @@ public class MotoScript : MonoBehaviour {
 				// countdown.
 				bikePosition.y = GameObject.Find("bike").transform.position.y + 10000;
 				GameObject.Find("bike").transform.position = bikePosition;
-				((Image)GameObject.Find("GameOverPanel").GetComponent(typeof(Image))).enabled = true;
+				GameObject.Find("GameOverPanel").GetComponent<Image>().enabled = true;
 			}
-			((Text)distanceDisplay.GetComponent(typeof(Text))).text = "Distance: " + (Math.Round((double)(moto.transform.position.z - startPos), 1) / 10);
+			distanceDisplay.GetComponent<Text>().text = "Distance: " + (Math.Round((double)(moto.transform.position.z - startPos), 1) / 10);
 		}
 	}
 
@@ -80,7 +80,7 @@ public class MotoScript : MonoBehaviour {
 				GetComponent<AudioSource>().PlayOneShot(hornSound);
 				GetComponent<AudioSource>().PlayOneShot(crashSound);
 				// Damage grows with speed: at viteza 2 a crash costs 60 health.
-				health -= ((ControlGame)control.GetComponent(typeof(ControlGame))).viteza * 30;
+				health -= control.GetComponent<ControlGame>().viteza * 30;
 			} else {
 				health -= 10;
 				GetComponent<AudioSource>().PlayOneShot(coneHit);
@@ -95,7 +95,7 @@ public class MotoScript : MonoBehaviour {
 		if (c.tag == "collect"){
 			GetComponent<AudioSource>().PlayOneShot(collectSound);
 			if (c.name == "DollarCollect"){
-				((Text)dollarValue.GetComponent(typeof(Text))).text = "+" + (float.Parse(((Text)dollarValue.GetComponent(typeof(Text))).text, System.Globalization.CultureInfo.InvariantCulture.NumberFormat) + 100);
+				dollarValue.GetComponent<Text>().text = "+" + (float.Parse(dollarValue.GetComponent<Text>().text, System.Globalization.CultureInfo.InvariantCulture.NumberFormat) + 100);
 				// Cash is saved right away, so pickups count even if the run is never finished.
 				PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash") + 100);
 				PlayerPrefs.Save();

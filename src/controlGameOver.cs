@@ -11,10 +11,10 @@ public class controlGameOver : MonoBehaviour {
 	public virtual void Start(){
 		// Pays 5 cash per rounded distance unit: a distance of 52.35 gives 52*5 = 260.
 		PlayerPrefs.SetInt("cash",(int)(PlayerPrefs.GetInt("cash") + Mathf.Round(float.Parse(PlayerPrefs.GetString("roadLength"), System.Globalization.CultureInfo.InvariantCulture.NumberFormat)) * 5));
-		((Text)GameObject.Find("crashText").GetComponent(typeof(Text))).text = "Last hit: <b>" + PlayerPrefs.GetString("crash") + "!</b>";
-		((Text)GameObject.Find("roadLength").GetComponent(typeof(Text))).text = "Distance: <b>" + PlayerPrefs.GetString("roadLength") + "</b>";
-		((Text)GameObject.Find("cash").GetComponent(typeof(Text))).text = "Current cash: $<b>" + PlayerPrefs.GetInt("cash") + "</b>";
-		((Text)GameObject.Find("bestDistance").GetComponent(typeof(Text))).text = "Best Distance: " + PlayerPrefs.GetFloat("bestDistance");
+		GameObject.Find("crashText").GetComponent<Text>().text = "Last hit: <b>" + PlayerPrefs.GetString("crash") + "!</b>";
+		GameObject.Find("roadLength").GetComponent<Text>().text = "Distance: <b>" + PlayerPrefs.GetString("roadLength") + "</b>";
+		GameObject.Find("cash").GetComponent<Text>().text = "Current cash: $<b>" + PlayerPrefs.GetInt("cash") + "</b>";
+		GameObject.Find("bestDistance").GetComponent<Text>().text = "Best Distance: " + PlayerPrefs.GetFloat("bestDistance");
 		distanceFloat = float.Parse(PlayerPrefs.GetString("roadLength"), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 		MonoBehaviour.print(distanceFloat);
 		// bestDistance reads as 0 when unset, so the first run with any distance sets it.
@@ -28,7 +28,7 @@ public class controlGameOver : MonoBehaviour {
 			if (distanceFloat > 50)
 				PlayerPrefs.SetInt("levels",PlayerPrefs.GetInt("levels") + 1);		
 		PlayerPrefs.Save();
-		((Image)GameObject.Find("map").GetComponent(typeof(Image))).sprite = this.mapImages[PlayerPrefs.GetInt("num")];
+		GameObject.Find("map").GetComponent<Image>().sprite = this.mapImages[PlayerPrefs.GetInt("num")];
 	}
 
 	public virtual void OnMenu(){
