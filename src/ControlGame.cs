@@ -57,7 +57,7 @@ public class ControlGame : MonoBehaviour {
 		speedValue = GameObject.Find("speedValue");
 		acc = GameObject.Find("acceleratie");
 		brk = GameObject.Find("frana");
-		remorca = GameObject.Find(("remorca" + PlayerPrefs.GetInt("remorca")));
+		remorca = GameObject.Find("remorca" + PlayerPrefs.GetInt("remorca"));
 		accelerometru = GameObject.Find("accelerometru");
 		maxSpeed = 2;
 		// The "car" pref indexes masinile, so it must be within 0 to 4.
@@ -89,23 +89,19 @@ public class ControlGame : MonoBehaviour {
 				curba += (Input.GetAxis("Horizontal") * viteza) * 0.35f;
 			Vector3 motoPosition = moto.transform.position;
 			// viteza is added per frame, so forward travel depends on frame rate.
-			motoPosition.z = moto.transform.position.z + viteza;
+			motoPosition.z += viteza;
 			moto.transform.position = motoPosition;
 			Vector3 bikeAngles = bike.transform.localEulerAngles;
 			bikeAngles.y = Mathf.Lerp(-curba * 20,curba,0.26f * Time.deltaTime);
-			bike.transform.localEulerAngles = bikeAngles;
-			bikeAngles = bike.transform.localEulerAngles;
 			bikeAngles.z = 0;
-			bike.transform.localEulerAngles = bikeAngles;
-			bikeAngles = bike.transform.localEulerAngles;
 			bikeAngles.x = 0;
 			bike.transform.localEulerAngles = bikeAngles;
 			Vector3 bikePosition = bike.transform.position;
-			bikePosition.x = bike.transform.position.x + curba;
+			bikePosition.x += curba;
 			bike.transform.position = bikePosition;
 			Vector3 bikeLocalPosition = bike.transform.localPosition;
 			// Keeps the bike between the road edges in local x, after the steering shift.
-			bikeLocalPosition.x = Mathf.Clamp(bike.transform.localPosition.x,-300,170);
+			bikeLocalPosition.x = Mathf.Clamp(bikeLocalPosition.x,-300,170);
 			bike.transform.localPosition = bikeLocalPosition;
 			Color accColor = acc.GetComponent<Image>().color;
 			// Example: viteza 0.25 gives 200/255, about 0.78; faster riding fades the buttons.

@@ -11,12 +11,12 @@ public class MotoScript : MonoBehaviour {
 	public GameObject starCollect;
 	public GameObject sphereCollect;
 	public GameObject distanceDisplay;
-	public Boolean starActive,sphereActive;
+	public bool starActive,sphereActive;
 	public GameObject sphere,star,sphereTime,starTime,dollarValue,healthValue,control;
 	public float roadLength,startPos,starTimeValue,sphereTimeValue;
 	public AudioClip crashSound,hornSound,collectSound,coneHit;
 	public float health = 100;
-	public Boolean decreaseTimeOver;
+	public bool decreaseTimeOver;
 	public float timeOver;
 
 	/// <summary>
@@ -65,11 +65,11 @@ public class MotoScript : MonoBehaviour {
 				Vector3 bikePosition = GameObject.Find("bike").transform.position;
 				// Lifts the bike far out of the road so no further triggers hit it during the
 				// countdown.
-				bikePosition.y = GameObject.Find("bike").transform.position.y + 10000;
+				bikePosition.y += 10000;
 				GameObject.Find("bike").transform.position = bikePosition;
 				GameObject.Find("GameOverPanel").GetComponent<Image>().enabled = true;
 			}
-			distanceDisplay.GetComponent<Text>().text = "Distance: " + (Math.Round((double)(moto.transform.position.z - startPos), 1) / 10);
+			distanceDisplay.GetComponent<Text>().text = "Distance: " + (Math.Round(moto.transform.position.z - startPos, 1) / 10);
 		}
 	}
 
@@ -87,7 +87,7 @@ public class MotoScript : MonoBehaviour {
 			}			
 			// Last hit and distance are saved on every crash so the game-over scene can read them.
 			PlayerPrefs.SetString("crash",c.name);
-			roadLength = (float)(Math.Round((double)(moto.transform.position.z - startPos), 1) / 10);
+			roadLength = (float)(Math.Round(moto.transform.position.z - startPos, 1) / 10);
 			// Invariant culture matches the parse in the game-over scene on any device locale.
 			PlayerPrefs.SetString("roadLength",roadLength.ToString(CultureInfo.InvariantCulture));
 			PlayerPrefs.Save();
@@ -95,7 +95,7 @@ public class MotoScript : MonoBehaviour {
 		if (c.tag == "collect"){
 			GetComponent<AudioSource>().PlayOneShot(collectSound);
 			if (c.name == "DollarCollect"){
-				dollarValue.GetComponent<Text>().text = "+" + (float.Parse(dollarValue.GetComponent<Text>().text, System.Globalization.CultureInfo.InvariantCulture.NumberFormat) + 100);
+				dollarValue.GetComponent<Text>().text = "+" + (float.Parse(dollarValue.GetComponent<Text>().text, CultureInfo.InvariantCulture.NumberFormat) + 100);
 				// Cash is saved right away, so pickups count even if the run is never finished.
 				PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash") + 100);
 				PlayerPrefs.Save();

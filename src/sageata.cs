@@ -26,9 +26,8 @@ public class sageata : MonoBehaviour {
 		
 		pozitiaToGo = Screen.width*1.5f;
 		sb = GameObject.Find("SageataBackground");
-		var x = pozitiaToGo;
 		var pos = sb.transform.position;
-		pos.x = x;
+		pos.x = pozitiaToGo;
 		sb.transform.position = pos;
 	
 		imagine = GameObject.Find("SageataImage");

@@ -77,11 +77,9 @@ public partial class traficControl : MonoBehaviour {
 		avans = Random.Range(120,170);	
 		transform.position = new Vector3(transform.position.x, transform.position.y, moto.transform.position.z + avans);
 		viteza = Random.Range(3,8)*0.1f;
-		int side1;
-		side1 = side[Random.Range(0, 4)];
+		int side1 = side[Random.Range(0, side.Length)];
 		transform.position = new Vector3(side1, transform.position.y, transform.position.z);
-		int ramai; ramai = 0;
-		ramai = Random.Range(0,4);
+		int ramai = Random.Range(0,4);
 		if (ramai < trafficDensity) {transform.position = new Vector3(transform.position.x, carHeight, transform.position.z);}
 		else {transform.position = new Vector3(transform.position.x, 100, transform.position.z);}
 		
