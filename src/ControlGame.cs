@@ -29,7 +29,7 @@ public class ControlGame : MonoBehaviour {
 	public float maxSpeed = 2.2f;
 	public bool foracc = false;
 	float x = 50,y = 50,w = 50,h = 50;
-	string m;
+	string lastButton;
 	public float[] pozitieCameraInFunctieDeRemorca;
 	public GameObject[] masinile; //0-4
 	public int cv;
@@ -74,11 +74,11 @@ public class ControlGame : MonoBehaviour {
 			Quaternion bikeRotation = bike.transform.rotation;
 			bikeRotation.x = 0;
 			bike.transform.rotation = bikeRotation;
-			// foracc is set by either button press; m says which button was last pressed.
+			// foracc is set by either button press; lastButton says which one it was.
 			if (foracc == true){
-				if (m == "brk")
+				if (lastButton == "brk")
 					viteza = Mathf.Lerp(viteza,0.05f,0.4f * Time.deltaTime);
-				else if (m == "acc")
+				else if (lastButton == "acc")
 					viteza = Mathf.Lerp(viteza,maxSpeed,0.25f * Time.deltaTime);
 			} else if (foracc == false)
 				viteza = Mathf.Lerp(viteza,0.25f,0.2f * Time.deltaTime);
@@ -122,7 +122,7 @@ public class ControlGame : MonoBehaviour {
 	}
 
 	public virtual void OnBrk(){
-		m = "brk";
+		lastButton = "brk";
 		foracc = true;
 	}
 
@@ -131,7 +131,7 @@ public class ControlGame : MonoBehaviour {
 	}
 
 	public virtual void OnAcc(){
-		m = "acc";
+		lastButton = "acc";
 		foracc = true;
 	}
 }
